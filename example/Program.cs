@@ -44,6 +44,7 @@ Input.SetAxis ("Horizontal", 0);
 Run (1);
 Drive ("no input");
 Run (600);
+// The hit and the invisibility are delivered as the engine's physics and cameras would.
 List<GameObject> obstacles = Engine.objects.FindAll (g => g.name.EndsWith ("(Clone)"));
 obstacles [0].SendMessage ("OnCollisionEnter", new Collision { collider = Scenes.jeepBox });
 Console.WriteLine ("hit on " + obstacles [0].name + " by the jeep's BoxColliders: sounds played " + string.Join (", ", Scenes.sound.oneShots));
