@@ -9,14 +9,14 @@ public class PlaneRepeat : MonoBehaviour
 		public GameObject[] Plane_Object;
 		/// <summary>
 		/// One flag per segment records which one last triggered a move, so each segment moves
-		/// another only once per pass; the array holds 7, so more than 7 segments overflows it.
+		/// another only once per pass; Start sizes it to the segment array.
 		/// </summary>
 		private bool[] Switch = { true, false, false, false, false, false, false};
 	
 		// Use this for initialization
 		void Start ()
 		{
-		
+				System.Array.Resize (ref Switch, Plane_Object.Length);
 		}
 
 		void FixedUpdate ()

@@ -109,6 +109,15 @@ public class GameTests
 		}
 
 		[Fact]
+		public void AnEighthSegmentMovesWithTheRoad ()
+		{
+				Scenes.jeep.GetComponent<PlaneRepeat> ().Plane_Object = new [] { road [0], road [1], road [2], road [3], road [4], road [5], road [6], new GameObject ("Plane7") };
+				jeep.position = new Vector3 (0, 0, 40);
+				Engine.Frame ();
+				Assert.Equal (302, road [0].transform.position.z);
+		}
+
+		[Fact]
 		public void OverTheFirstSegmentTheLastOneJumpsAhead ()
 		{
 				jeep.position = new Vector3 (0, 0, 40);
