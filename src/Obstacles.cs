@@ -37,11 +37,11 @@ public class Obstacles : MonoBehaviour
 				if (JeepPower.Jeep_On) {
 						// Spawns 150 units ahead at a random lateral offset between -1.5 and 1.5.
 						Position_Obstacle = new Vector3 (Random.Range (-1.5f, 1.5f), -2.8f, Jeep.transform.position.z + 150f);
+						// Integer Range excludes the upper bound, so only the first two prefabs are ever
+						// picked.
+						int Random_Obstacles = Random.Range (0, 2);
+						Instantiate (Obstacles_Object [Random_Obstacles], Position_Obstacle, Obstacles_Object [Random_Obstacles].transform.rotation);
 				}
-				// Integer Range excludes the upper bound, so only the first two prefabs are ever
-				// picked.
-				int Random_Obstacles = Random.Range (0, 2);
-				Instantiate (Obstacles_Object [Random_Obstacles], Position_Obstacle, Obstacles_Object [Random_Obstacles].transform.rotation);
 				Obstacle_Flag = false;
 		}
 }
