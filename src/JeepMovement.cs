@@ -31,8 +31,8 @@ public class JeepMovement : MonoBehaviour
 						if (Input.GetAxis ("Horizontal") > 0.0f) {
 								rotation = 0;
 								rigidbody.MovePosition (new Vector3 (rigidbody.position.x + 0.1f, rigidbody.position.y, rigidbody.position.z));
-								// Yaw grows 0.25 degrees per step and is clamped at 5.
-								if (transform.eulerAngles.y < 5.0f) {
+								// Yaw grows 0.25 degrees per step, from a left tilt (355 and up) too, and is clamped at 5.
+								if (transform.eulerAngles.y < 5.0f || transform.eulerAngles.y >= 355) {
 										transform.eulerAngles += jeepRotation;
 										print ("roataion");
 								} else {
@@ -58,7 +58,7 @@ public class JeepMovement : MonoBehaviour
 						// the jeep straight.
 						if (Input.acceleration.x > 0.1f) {
 								rigidbody.MovePosition (new Vector3 (rigidbody.position.x + 0.1f, rigidbody.position.y, rigidbody.position.z));
-								if (transform.eulerAngles.y < 5.0f) {
+								if (transform.eulerAngles.y < 5.0f || transform.eulerAngles.y >= 355) {
 										transform.eulerAngles += jeepRotation;
 										print ("roataion");
 								} else {
