@@ -22,7 +22,7 @@ public class Obstacles : MonoBehaviour
 		void Update ()
 		{
 		
-				// The flag keeps only one Invoke pending; it is cleared when the spawn runs.
+				// The flag keeps only one Invoke pending; it is cleared when the delayed call runs.
 				if (Obstacle_Flag == false) {
 						if (JeepPower.Jeep_On) {
 								print ("JeepModeOn");
